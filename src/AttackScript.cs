@@ -20,14 +20,14 @@ public class AttackScript : MonoBehaviour
     public static int count;
  	private bool IsGO;
 
-	public static iMove iMoveObj = null;
+	public static IMove iMoveObj = null;
 
 	// Use this for initialization
 	void Start ()
 	{
         count = 0;
         IsGO = false;
-        iMoveObj = (iMove)FindObjectOfType(typeof(iMove));
+        iMoveObj = (IMove)FindObjectOfType(typeof(IMove));
         AttackToTarget = false;
         BloodTex = Resources.Load("blood_20") as Texture2D;
 	}

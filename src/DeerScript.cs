@@ -7,12 +7,12 @@ public class DeerScript : MonoBehaviour {
 	public Transform Target2;
 	public GameObject[] DeerArr;
     private bool IsGO = false;
-    public static iMove iMoveObj = null;
+    public static IMove iMoveObj = null;
     void Start () 
 	{
 		count=0;
         IsGO = false;
-        iMoveObj = FindObjectOfType<iMove>();
+        iMoveObj = FindObjectOfType<IMove>();
 		DeerToTarget=false;
 
 	}
