@@ -103,6 +103,11 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() where T : Component
+        {
+            return components.FindAll(c => c is T).ConvertAll(c => (T)c).ToArray();
+        }
+
         /// <summary>
         /// Calls methodName on every MonoBehaviour of this object that has it.
         /// </summary>
