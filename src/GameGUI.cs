@@ -449,6 +449,10 @@ public class GameGUI : MonoBehaviour {
         {
             GUI.DrawTexture(new Rect(Screen.width * 0.42f, Screen.height * 0.2f, Screen.width * 0.16f, Screen.height * 0.08f), texHeadShoot);
         }
+        if (showHeartShoot)
+        {
+            GUI.DrawTexture(new Rect(Screen.width * 0.42f, Screen.height * 0.2f, Screen.width * 0.16f, Screen.height * 0.08f), texHeartShoot);
+        }
 
         // The HUD is hidden while any menu is up.
         if (!isPause && !isGameOver && !isGamecomplete)
