@@ -8,34 +8,32 @@ using Xunit;
 public class BirdTests
 {
     [Fact]
-    public void BirdFliesToWaypointOneTwoThreeThenOneAgain()
+    public void BirdAndElephantGoToWaypointOneTwoThreeThenOneAgain()
     {
-        GameObject[] waypoints = new GameObject[3];
-        Engine.Begin(new KeyValuePair<string, Action>("Sky", () =>
+        Play.Round("Hunting", "Jungle");
+        BirdIMove bird = Play.Active("Bird").GetComponent<BirdIMove>();
+        IMove elephant = Play.Active("Elephant").GetComponent<IMove>();
+        List<int> birdReached = new List<int>();
+        List<int> elephantReached = new List<int>();
+        for (int frame = 0; frame < 60 * 40; frame++)
         {
-            Vector3[] places = { new Vector3(20f, 5f, 0f), new Vector3(20f, 5f, 20f), new Vector3(0f, 5f, 20f) };
-            for (int i = 0; i < 3; i++)
-            {
-                waypoints[i] = new GameObject("Waypoint" + (i + 1));
-                waypoints[i].transform.position = places[i];
-            }
-            BirdIMove bird = new GameObject("Bird").AddComponent<BirdIMove>();
-            bird.position1 = waypoints[0];
-            bird.position2 = waypoints[1];
-            bird.position3 = waypoints[2];
-            bird.speed = 10;
-        }));
-        List<int> reached = new List<int>();
-        for (int frame = 0; frame < 60 * 10 && reached.Count < 4; frame++)
-        {
-            Engine.Frame(1f / 60f, KeyCode.None, null);
-            Vector3 bird = GameObject.FindObjectOfType<BirdIMove>().transform.position;
-            int near = Array.FindIndex(waypoints, w => Math.Abs(w.transform.position.x - bird.x) <= 3f && Math.Abs(w.transform.position.z - bird.z) <= 3f) + 1;
-            if (near > 0 && (reached.Count == 0 || reached[reached.Count - 1] != near))
-            {
-                reached.Add(near);
-            }
+            Play.Do("wait 0.0167");
+            Reached(birdReached, bird.transform.position, bird.position1, bird.position2, bird.position3);
+            Reached(elephantReached, elephant.transform.position, elephant.position1, elephant.position2, elephant.position3);
         }
-        Assert.Equal(new[] { 1, 2, 3, 1 }, reached);
+        Assert.Equal(new[] { 1, 2, 3, 1 }, birdReached.GetRange(0, 4));
+        Assert.Equal(new[] { 1, 2, 3, 1 }, elephantReached.GetRange(0, 4));
+    }
+
+    /// <summary>
+    /// Notes the waypoint whose 3-unit box, in x and z, the mover has newly come into.
+    /// </summary>
+    static void Reached(List<int> reached, Vector3 at, params GameObject[] waypoints)
+    {
+        int near = Array.FindIndex(waypoints, w => Math.Abs(w.transform.position.x - at.x) <= 3f && Math.Abs(w.transform.position.z - at.z) <= 3f) + 1;
+        if (near > 0 && (reached.Count == 0 || reached[reached.Count - 1] != near))
+        {
+            reached.Add(near);
+        }
     }
 }
