@@ -14,8 +14,8 @@ public class JobTests
     [Fact]
     public void SplashLoadsMainMenu()
     {
-        Play.Round("Hunting", "Jungle");
         Commands.Begin();
+        Assert.Equal(0, Application.loadedLevel);
         Play.Do("wait 0.1");
         Assert.Equal(1, Application.loadedLevel);
     }
