@@ -10,6 +10,7 @@ using Object = UnityEngine.Object;
 public class JobTests
 {
     static readonly string[] roars = { "4LegsRoar", "standBite", "roar" };
+    static readonly string[] deaths = { "death", "4LegsDeath" };
 
     [Fact]
     public void SplashLoadsMainMenu()
@@ -102,7 +103,7 @@ public class JobTests
         int score = PlayerPrefs.GetInt("Score");
         GameObject target = Play.Active(GameGUI.AnimalName);
         Play.Do("shoot target", "wait 1.9");
-        Assert.Contains(target.animation.clipPlaying, new[] { "death", "4LegsDeath" });
+        Assert.Contains(target.animation.clipPlaying, deaths);
         Assert.Equal(0, GameGUI.hunted);
         Play.Do("wait 0.2");
         Assert.Equal(1, GameGUI.hunted);
@@ -120,9 +121,9 @@ public class JobTests
         GameObject target = Play.Active(GameGUI.AnimalName);
         Play.Do("shoot target Head", "wait 0.1");
         Assert.Equal(1, Play.Drawn("texture Headshot"));
-        Assert.Contains(target.animation.clipPlaying, new[] { "death", "4LegsDeath" });
+        Assert.Contains(target.animation.clipPlaying, deaths);
         string head = new Dictionary<string, string> { { "Deer", "DeerHead" }, { "FOX", "FOX_head" }, { "BEAR", "BEAR_head" } }[target.name];
-        Assert.Equal(head, target.GetComponent<Renderer>().materials[0].GetTexture("_MainTex").name);
+        Assert.Equal(head, Skin(target));
         Play.Do("wait 2.8");
         Assert.Equal(0, GameGUI.hunted);
         Play.Do("wait 0.2");
@@ -137,13 +138,13 @@ public class JobTests
         Play.Do("shoot target Heart", "wait 0.1");
         Assert.Equal(1, Play.Drawn("texture heart_shot"));
         string heart = new Dictionary<string, string> { { "Deer", "Deerxray" }, { "FOX", "fox_heart" }, { "BEAR", "BEAR_heart" } }[target.name];
-        Assert.Equal(heart, target.GetComponent<Renderer>().materials[0].GetTexture("_MainTex").name);
+        Assert.Equal(heart, Skin(target));
         Play.Do("wait 0.5");
         Assert.Equal(0, Play.Drawn("texture heart_shot"));
         Assert.Equal(0, GameGUI.hunted);
         Play.Do("wait 1.5");
         Assert.Equal(1, GameGUI.hunted);
-        Assert.Contains(target.animation.clipPlaying, new[] { "death", "4LegsDeath" });
+        Assert.Contains(target.animation.clipPlaying, deaths);
     }
 
     [Fact]
@@ -167,7 +168,7 @@ public class JobTests
         Play.Round("Attack", "Jungle");
         GameObject target = Play.Active(GameGUI.AnimalName);
         Play.Do("shoot target Head", "wait 1.9");
-        Assert.Contains(target.animation.clipPlaying, new[] { "death", "4LegsDeath" });
+        Assert.Contains(target.animation.clipPlaying, deaths);
         Assert.Equal(0, GameGUI.hunted);
         Play.Do("wait 0.2");
         Assert.Equal(1, GameGUI.hunted);
@@ -266,5 +267,13 @@ public class JobTests
         deer[6].transform.position = run.Target2.position;
         Play.Do("wait 0.1");
         Assert.True(GameGUI.isGameOver);
+    }
+
+    /// <summary>
+    /// The name of the texture the animal's skin now shows.
+    /// </summary>
+    static string Skin(GameObject animal)
+    {
+        return animal.GetComponent<Renderer>().materials[0].GetTexture("_MainTex").name;
     }
 }
