@@ -23,7 +23,7 @@ public class AttackHeadShot : MonoBehaviour
 			)
 		{
 			isHeadHit = true;
-			DeerScript.DeerToTarget = false;
+			AttackScript.AttackToTarget = false;
 			GameGUI.showHeadShoot = true;
 			if (Parent.name.Equals("LION"))
 			{
@@ -43,9 +43,9 @@ public class AttackHeadShot : MonoBehaviour
 			}
 			// Delay lets the death animation play before score is added and the animal is removed.
 			Invoke("IsActive", 2f);
-			DeerScript.count = 0;
+			AttackScript.count = 0;
 		}
-		else if (GameGUI.AnimalName != Parent.name)
+		else if (GameGUI.AnimalName != Parent.name && collision.other.tag != "Deer" && !GameGUI.isGameOver && !GameGUI.isPause && !GameGUI.isGamecomplete && collision.gameObject.tag != "dirt")
 		{
 			// Hitting an animal other than the current target ends the game after two seconds.
 			Invoke("IsGameOver", 2f);

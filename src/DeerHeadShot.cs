@@ -55,7 +55,7 @@ public class DeerHeadShot : MonoBehaviour
                 DeerScript.count = 0;
             }
         }
-        else if (GameGUI.AnimalName != Parent.name)
+        else if (GameGUI.AnimalName != Parent.name && collision.other.tag != "Deer" && !GameGUI.isGameOver && !GameGUI.isPause && !GameGUI.isGamecomplete && collision.gameObject.tag != "dirt")
         {
             Invoke("IsGameOver", 3.0f);
         }

@@ -61,7 +61,7 @@ public class deerHeart : MonoBehaviour
 				DeerScript.count = 0;
 			}
 		}
-		else if (GameGUI.AnimalName != Parent.name)
+		else if (GameGUI.AnimalName != Parent.name && collision.other.tag != "Deer" && !GameGUI.isGameOver && !GameGUI.isPause && !GameGUI.isGamecomplete && collision.gameObject.tag != "dirt")
 		{
 			this.Invoke("IsGameOver", 2f);
 		}

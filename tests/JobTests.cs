@@ -133,7 +133,12 @@ public class JobTests
     [Fact]
     public void HeartShotShowsItsBannerForHalfASecondAndKills()
     {
-        Play.Round("Hunting", "Jungle");
+        GameGUI gui = Play.Round("Hunting", "Jungle");
+        gui.environment1.tag = "dirt";
+        GameObject otherHeart = Levels.Built.Find(o => o.name == "Heart" && o.activeInHierarchy && o.transform.parent.gameObject.name != GameGUI.AnimalName);
+        otherHeart.SendMessage("OnCollisionEnter", new Collision(gui.environment1.GetComponent<Collider>()));
+        Play.Do("wait 2.1");
+        Assert.False(GameGUI.isGameOver);
         GameObject target = Play.Active(GameGUI.AnimalName);
         Play.Do("shoot target Heart", "wait 0.1");
         Assert.Equal(1, Play.Drawn("texture heart_shot"));
@@ -167,12 +172,16 @@ public class JobTests
     {
         Play.Round("Attack", "Jungle");
         GameObject target = Play.Active(GameGUI.AnimalName);
-        Play.Do("shoot target Head", "wait 1.9");
+        Play.Do("shoot target", "wait 0.1", "shoot target Head");
+        Assert.False(AttackScript.AttackToTarget);
+        Play.Do("wait 1.9");
         Assert.Contains(target.animation.clipPlaying, deaths);
         Assert.Equal(0, GameGUI.hunted);
         Play.Do("wait 0.2");
         Assert.Equal(1, GameGUI.hunted);
         Assert.False(target.activeInHierarchy);
+        Play.Do("shoot target", "wait 0.1");
+        Assert.DoesNotContain(Play.Active(GameGUI.AnimalName).animation.clipPlaying, deaths);
     }
 
     [Fact]
