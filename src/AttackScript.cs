@@ -227,6 +227,6 @@ public class AttackScript : MonoBehaviour
         player.GetComponent<GameGUI>().scoreAdd();
         AttackToTarget = true;
         Destroy(this.gameObject, 0.0f);
-        StartCoroutine(Hit_Normal.WaitnIncrement());
+        player.GetComponent<GameGUI>().StartCoroutine(Hit_Normal.WaitnIncrement());
     }
 }

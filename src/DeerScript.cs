@@ -116,7 +116,7 @@ public class DeerScript : MonoBehaviour {
 
         Destroy(this.gameObject,0);
 
-        StartCoroutine(Hit_Normal.WaitnIncrement());
+        gameObjects.GetComponent<GameGUI>().StartCoroutine(Hit_Normal.WaitnIncrement());
 
 
     }

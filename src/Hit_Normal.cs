@@ -36,7 +36,7 @@ public class Hit_Normal : AS_BulletHiter
         GameObject player = GameObject.FindGameObjectWithTag("Player");
         player.GetComponent<GameGUI>().scoreAdd();
         Destroy(this.gameObject,0.0f);
-		StartCoroutine(WaitnIncrement());
+		player.GetComponent<GameGUI>().StartCoroutine(WaitnIncrement());
     }
 	public static IEnumerator WaitnIncrement()
 	{

@@ -102,12 +102,14 @@ public class JobTests
         Play.Round("Hunting", "Jungle");
         int score = PlayerPrefs.GetInt("Score");
         GameObject target = Play.Active(GameGUI.AnimalName);
-        Play.Do("shoot target", "wait 1.9");
+        Play.Do("shoot target", "wait 1", "shoot target Head", "wait 0.9");
         Assert.Contains(target.animation.clipPlaying, deaths);
         Assert.Equal(0, GameGUI.hunted);
         Play.Do("wait 0.2");
         Assert.Equal(1, GameGUI.hunted);
         Assert.Equal(score + 5, PlayerPrefs.GetInt("Score"));
+        Play.Do("wait 0.5");
+        Assert.False(GameGUI.showHeadShoot);
         Play.Do("shoot other", "wait 1.9");
         Assert.False(GameGUI.isGameOver);
         Play.Do("wait 0.2");
