@@ -13,10 +13,6 @@ public class Hit_Normal : AS_BulletHiter
 		AddAudio (hit.point);
 
 		base.OnHit (hit, bullet);
-		
-		AddAudio (hit.point);
-
-		base.OnHit (hit, bullet);
 		// The head-shot notice stays visible only while DeerScript.count is exactly 2.
 		if (DeerScript.count != 2) { 
 			GameGUI.showHeadShoot = false;

@@ -251,7 +251,7 @@ public class JobTests
         Play.Do("shoot other");
         Assert.True(GameGUI.isHitAnimal);
         Assert.True(GameGUI.showHeadShoot);
-        Assert.Equal(2, Play.Printed("[impact] Bullet hit"));
+        Assert.Equal(1, Play.Printed("[impact] Bullet hit"));
         DeerScript.count = 0;
         Play.Do("shoot other");
         Assert.False(GameGUI.showHeadShoot);
