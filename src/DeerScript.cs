@@ -32,6 +32,9 @@ public class DeerScript : MonoBehaviour {
 			DeerArr=GameObject.FindGameObjectsWithTag("Hunter"); 
 			for (int i = 0; i < DeerArr.Length; i++) 
 			{
+                // Each deer moves itself only, at the pace of its index.
+                if (DeerArr[i] != gameObject)
+                    continue;
                 if (i % 2 == 0)
                 {
                     DeerArr[i].transform.LookAt(Target1);                    

@@ -269,8 +269,7 @@ public class JobTests
         Vector3 still = deer[6].transform.position;
         Play.Do("wait 1");
         float[] after = distances();
-        // Every deer's Update moves the whole herd, so the paces add up; their ratios stay.
-        Assert.True(before[0] - after[0] >= 2f);
+        Assert.Equal(2f, before[0] - after[0], 1);
         Assert.Equal(before[0] - after[0], before[1] - after[1], 1);
         Assert.Equal(0.75f, (before[2] - after[2]) / (before[0] - after[0]), 2);
         Assert.Equal(still, deer[6].transform.position);
