@@ -406,6 +406,7 @@ public class GameGUI : MonoBehaviour {
                 else
                 {
                     transform.position = pos3;
+                    transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y - 120, transform.rotation.z, 100);
                 }
 
                 AnimalName = AnimalToAttack[randAnimal].name;
