@@ -60,8 +60,8 @@ public class AttackHeadShot : MonoBehaviour
 	}
 	void IsActive()
 	{
-		var car = GameObject.FindGameObjectWithTag("Player");
-		car.GetComponent<GameGUI>().scoreAdd();
+		var player = GameObject.FindGameObjectWithTag("Player");
+		player.GetComponent<GameGUI>().scoreAdd();
 		Destroy(Parent, 0);
 		StartCoroutine(Hit_Normal.WaitnIncrement());
 		GameGUI.showHeadShoot = false;

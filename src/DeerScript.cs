@@ -114,12 +114,12 @@ public class DeerScript : MonoBehaviour {
     {
 
 
-        GameObject gameObjects = GameObject.FindGameObjectWithTag("Player");
-        gameObjects.GetComponent<GameGUI>().scoreAdd();
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        player.GetComponent<GameGUI>().scoreAdd();
 
         Destroy(this.gameObject,0);
 
-        gameObjects.GetComponent<GameGUI>().StartCoroutine(Hit_Normal.WaitnIncrement());
+        player.GetComponent<GameGUI>().StartCoroutine(Hit_Normal.WaitnIncrement());
 
 
     }
