@@ -40,7 +40,7 @@ public class GameGUI : MonoBehaviour {
     public GameObject[] Elephent;
     public GameObject environment1;
     public GameObject environment2;
-    int bilnkTime;
+    int blinkTime;
     //Environment
     public static int hunted;
     /// <summary>
@@ -57,11 +57,11 @@ public class GameGUI : MonoBehaviour {
     public GameObject shotgun;
     public GameObject sniper;
     //WeapnName
-    bool playerCharatorMotor;
+    bool playerCharacterMotor;
     
 		void Awake() {
 			Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");	
-			playerCharatorMotor = true;
+			playerCharacterMotor = true;
       // Statics survive Application.LoadLevel, so the kill count must be zeroed here or a restart
       // would carry the old count.
       hunted=0;
@@ -118,23 +118,23 @@ public class GameGUI : MonoBehaviour {
         showHeadShoot = false;
         showHeartShoot = false;
 	}
-    float daltaTime;
+    float motorTime;
     /// <summary>
     /// This is static and counts time since the last counted kill.
     /// </summary>
-    public static float daltaaTime;
+    public static float timeSinceKill;
     void Update() {
         //counter
-        if (daltaaTime < 2)
+        if (timeSinceKill < 2)
         {
-            daltaaTime += Time.deltaTime;
+            timeSinceKill += Time.deltaTime;
         }
         //counter
-       if(playerCharatorMotor){
-            daltaTime = daltaTime + Time.deltaTime;
-            if (daltaTime >4)
+       if(playerCharacterMotor){
+            motorTime = motorTime + Time.deltaTime;
+            if (motorTime >4)
             {
-                playerCharatorMotor = false;
+                playerCharacterMotor = false;
                 gameObject.GetComponent<CharacterMotor>().enabled = false;
             }
         }
@@ -434,9 +434,9 @@ public class GameGUI : MonoBehaviour {
     }
     // scoreadd
     public void  scoreAdd() {
-      if (daltaaTime > 0.1f)
+      if (timeSinceKill > 0.1f)
       {
-          daltaaTime = 0;
+          timeSinceKill = 0;
           hunted++;
       }
     }
@@ -467,8 +467,8 @@ public class GameGUI : MonoBehaviour {
           
             // Using whole seconds, the target banner shows during even seconds and hides during
             // odd ones, blinking once a second.
-            bilnkTime = (int)Time.time;
-            if (bilnkTime % 2 == 0)
+            blinkTime = (int)Time.time;
+            if (blinkTime % 2 == 0)
             {
                 GUI.DrawTexture(new Rect(Screen.width * 0.41f, Screen.height * 0.12f, Screen.width * 0.2f, Screen.height * 0.1f), ScoreBG);
                 GUI.Label(new Rect(Screen.width * 0.435f, Screen.height * 0.155f, Screen.width * 0.16f, Screen.height * 0.1f), "Target: " + AnimalName, guiSkin.customStyles[0]);  
