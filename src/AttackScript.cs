@@ -27,7 +27,7 @@ public class AttackScript : MonoBehaviour
 	{
         count = 0;
         IsGO = false;
-        iMoveObj = (IMove)FindObjectOfType(typeof(IMove));
+        iMoveObj = FindObjectOfType<IMove>();
         AttackToTarget = false;
         BloodTex = Resources.Load("blood_20") as Texture2D;
 	}

@@ -31,14 +31,9 @@ namespace UnityEngine
             Engine.Destroy(obj, t);
         }
 
-        public static Object FindObjectOfType(Type type)
-        {
-            return Engine.FindObjectOfType(type);
-        }
-
         public static T FindObjectOfType<T>() where T : Object
         {
-            return (T)FindObjectOfType(typeof(T));
+            return (T)Engine.FindObjectOfType(typeof(T));
         }
     }
 
