@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class deerHeart : MonoBehaviour
@@ -35,35 +34,35 @@ public class deerHeart : MonoBehaviour
 				// counted.
 				if (Parent.name.Equals("BEAR"))
 				{
-					this.BurnedTex = Resources.Load("BEAR_heart") as Texture2D;
-					this.ChangeMatColor();
+					BurnedTex = Resources.Load("BEAR_heart") as Texture2D;
+					ChangeMatColor();
 					Parent.animation.Play("4LegsDeath",PlayMode.StopAll);
 				}
 				else if (Parent.name.Equals("FOX"))
 				{
-					this.BurnedTex = Resources.Load("fox_heart") as Texture2D;
-					this.ChangeMatColor();
+					BurnedTex = Resources.Load("fox_heart") as Texture2D;
+					ChangeMatColor();
 					Parent.animation.Play("death",PlayMode.StopAll);
 				}
 				else if (Parent.name.Equals("Deer"))
 				{
-					this.BurnedTex = Resources.Load("Deerxray") as Texture2D;
-					this.ChangeMatColor();
+					BurnedTex = Resources.Load("Deerxray") as Texture2D;
+					ChangeMatColor();
 					Parent.animation.Play("death",PlayMode.StopAll);
 				}
 				if (GameGUI.showHeartShoot && oneTime)
 				{
 					oneTime = false;
-					this.Invoke("heartShotDisable", 0.5f);
+					Invoke("heartShotDisable", 0.5f);
 				}
 				// Delay lets the death animation play before destroying and counting the kill.
-				this.Invoke("IsActive", 2f);
+				Invoke("IsActive", 2f);
 				DeerScript.count = 0;
 			}
 		}
 		else if (GameGUI.AnimalName != Parent.name && collision.other.tag != "Deer" && !GameGUI.isGameOver && !GameGUI.isPause && !GameGUI.isGamecomplete && collision.gameObject.tag != "dirt")
 		{
-			this.Invoke("IsGameOver", 2f);
+			Invoke("IsGameOver", 2f);
 		}
 	}
 
@@ -77,17 +76,17 @@ public class deerHeart : MonoBehaviour
 
 	private void IsActive()
 	{
-		UnityEngine.Object.Destroy(Parent, 0f);
-		base.StartCoroutine(Hit_Normal.WaitnIncrement());
+		Destroy(Parent, 0f);
+		StartCoroutine(Hit_Normal.WaitnIncrement());
 		GameGUI.showHeadShoot = false;
 		GameGUI.hunted++;
 	}
 
 	private void ChangeMatColor()
 	{
-		foreach (Material material in this.mainRenderer.materials)
+		foreach (Material material in mainRenderer.materials)
 		{
-			material.SetTexture("_MainTex", this.BurnedTex);
+			material.SetTexture("_MainTex", BurnedTex);
 		}
 	}
 

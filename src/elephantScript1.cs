@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class elephantScript1 : MonoBehaviour
@@ -7,14 +6,14 @@ public class elephantScript1 : MonoBehaviour
 	{
 		if (collision.other.tag == "Bullet")
 		{
-			this.Invoke("gethit", 0f);
+			Invoke("gethit", 0f);
 		}
 	}
 
 	private void gethit()
 	{
-		base.animation.Play("death",PlayMode.StopAll);
-		this.Invoke("death", 1f);
+		animation.Play("death",PlayMode.StopAll);
+		Invoke("death", 1f);
 	}
 
 	/// <summary>
@@ -22,12 +21,12 @@ public class elephantScript1 : MonoBehaviour
 	/// </summary>
 	private void death()
 	{
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 		GameGUI.isGameOver = true;
 	}
 
 	private void flydeath()
 	{
-		base.animation.Play("death",PlayMode.StopAll);
+		animation.Play("death",PlayMode.StopAll);
 	}
 }
