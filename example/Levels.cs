@@ -66,7 +66,7 @@ public static class Levels
         gui.AnimalToHunt = new GameObject[27];
         gui.AnimalToAttack = new GameObject[27];
         gui.Elephent = new GameObject[3];
-        for (int i = 0; i < 27; i++)
+        for (int i = 0; i < gui.AnimalToHunt.Length; i++)
         {
             Vector3 spot = spots[i / 9];
             float angle = i % 9 * 40f * Mathf.Deg2Rad;
@@ -93,7 +93,7 @@ public static class Levels
             beastHead.mainRenderer = beast.GetComponent<Renderer>();
             gui.AnimalToAttack[i] = beast;
         }
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < gui.Elephent.Length; i++)
         {
             GameObject elephant = Make("Elephant", null, spots[i] + new Vector3(10f, 0f, -10f));
             elephant.AddComponent<Animation>();

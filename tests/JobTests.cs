@@ -47,7 +47,7 @@ public class JobTests
     {
         GameGUI gui = Play.Round("Attack", "Snow");
         List<int> shown = new List<int>();
-        for (int i = 0; i < 27; i++)
+        for (int i = 0; i < gui.AnimalToAttack.Length; i++)
         {
             if (gui.AnimalToAttack[i].activeInHierarchy)
             {
